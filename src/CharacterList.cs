@@ -91,7 +91,10 @@ namespace Characters {
             }
 
             // Runs on every search, and only the first run pays for building the dictionaries.
+            // The list is refilled inside one update, so it is laid out once rather than per row.
+            this.lstCharacters.Invoke((ForegroundCall)this.lstCharacters.BeginUpdate);
             this.FilterCharacterList();
+            this.lstCharacters.Invoke((ForegroundCall)this.lstCharacters.EndUpdate);
 
             AutosizeColumns();
             UpdateColumns();
@@ -183,6 +186,7 @@ namespace Characters {
             }
             
             ListViewItem item = lstCharacters.Items.Add(data["codepoint"]);
+            item.UseItemStyleForSubItems = false;
             item.SubItems.Add(data["character"]);
             item.SubItems.Add(data["category"]);
             item.SubItems.Add(data["description"]);
