@@ -110,10 +110,12 @@ namespace Characters {
             }
 
             // Show the character in a larger font than usual
-            Font biggerFont = new Font(this.Font.Name, this.Font.Size * 4);
+            Font biggerFont = lstCharacters.Font != this.Font ? lstCharacters.Font : new Font(this.Font.Name, this.Font.Size * 4);
 
             // The code column is sized before the font grows, so it fits normal-size text. The
-            // glyph column is sized after, so it fits the 4x font.
+            // glyph column is sized after, so it fits the 4x font. A later search reuses the 4x
+            // font, so the list goes back to the form's font first.
+            lstCharacters.ResetFont();
             lstCharacters.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
             lstCharacters.Font = biggerFont;
             lstCharacters.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
