@@ -354,6 +354,7 @@ namespace Characters {
         }
 
         // Ctrl + E: inline edit the query
+        // Form's KeyPreview is on, so this handler sees keys before the focused control does.
         private void CharacterList_KeyDown(object sender, KeyEventArgs e) {
             // The Focused check keeps Ctrl+E from refocusing, and so resetting, the search box
             // while it already has focus.

@@ -5,9 +5,6 @@ using System.Text;
 using TokenList = System.Collections.Generic.List<char[]>;
 
 namespace Characters {
-    /// <summary>
-    /// Form's KeyPreview is on, so this handler sees keys before the focused control does.
-    /// </summary>
     enum ParserState {
         searching,
         filtering,
